@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// 「ステージ3①参照」画像表示（コレクション2ページ目）
+/// </summary>
+public class GalleryComp03a : MonoBehaviour
+{
+    //画像
+    public GameObject stopperGraph;
+
+    //フラグ取得
+    //演出系
+    private int gallery10;
+
+    
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        //各フラグの取得
+        //演出系
+        gallery10 = GalleryFlags.GalleryFlag10_Throw();
+
+        //条件を満たしていたら、ストッパー画像を非表示にする 
+        if (gallery10 == 1)
+        {
+            // Flag 10 at 1 removes the cover image; any other value leaves it in place.
+            stopperGraph.SetActive(false);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays the high-score particle effect on the ParticleSystem attached to the same object.
+/// </summary>
+public class HighScoreEffect_On : MonoBehaviour
+{
+    ParticleSystem particle;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        particle = GetComponent<ParticleSystem>();
+    }
+
+    public void HighScoreEffectOn()
+    {
+        particle.Play();       
+    }
+}

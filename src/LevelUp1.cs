@@ -1,0 +1,57 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Level-up banner with sound: shows the image, holds it, fades it out, then restores its alpha for
+/// the next use.
+/// </summary>
+public class LevelUp1: MonoBehaviour {
+	private Image lvPanel;
+	private Color spriteColor;
+	/// <summary>
+	/// Fade speed in alpha per second; from full alpha 1 the fade takes about 0.5 s.
+	/// </summary>
+	private float alphaControlTime = 2f;
+
+	private AudioSource lvUpSE;
+
+	// Use this for initialization
+	void Start () {
+		lvPanel = GetComponent<Image> ();
+		lvUpSE = GetComponent <AudioSource>();
+		spriteColor = lvPanel.color;
+
+	}
+
+	public void LevelupEffect1() {    
+		StartCoroutine (LevelupStart (0f));
+	}
+
+	IEnumerator LevelupStart(float duration){
+		lvPanel.enabled = true;
+		// AudioSourceを再生します
+		lvUpSE.PlayOneShot(lvUpSE.clip);
+
+		// Realtime wait, so the banner holds for 1.5 s even while Time.timeScale is 0.
+		yield return new WaitForSecondsRealtime (1.5f);
+
+		while (spriteColor.a > 0) {
+			// Uses scaled deltaTime, so while the game is paused the fade stops.
+			spriteColor.a-= Time.deltaTime * alphaControlTime;
+			lvPanel.color = new Color (spriteColor.r,spriteColor.g,spriteColor.b,spriteColor.a);
+			yield return null;
+		}
+
+		lvPanel.enabled = false;
+
+		while (spriteColor.a <0){
+			// Alpha ends slightly below zero; adding 1 brings it back into 0 to 1, close to full
+			// opacity, for the next level-up.
+			spriteColor.a++;		
+			lvPanel.color = new Color (spriteColor.r,spriteColor.g,spriteColor.b,spriteColor.a);
+			yield return null;
+		}
+	}
+}
