@@ -1,0 +1,69 @@
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+// Jobs 1 and 2: the launcher and the flippers.
+public class ControlTests
+{
+    [Fact]
+    public void LauncherPushesTheBallUpFromTheButtonOrThePadWithAnInputHeld()
+    {
+        Host.Reset();
+        GameObject ball = Host.Create("PlayerBall", "Player");
+        Rigidbody2D body = Host.Add<Rigidbody2D>(ball);
+        AudioSource sound = Host.Add<AudioSource>(ball);
+        Host.Add<UnityEngine.InputSystem.PlayerInput>(ball);
+        PlayerBallController launcher = Host.Add<PlayerBallController>(ball);
+        launcher.ball = ball;
+        GameObject pad = Host.Create("Pad", "Controller_OnOff");
+        GameObject wall = Host.Create("Wall");
+        Host.Frame();
+
+        launcher.pushDown();
+        launcher.pushUp();
+        Assert.Equal(new Vector2(0, 2000), body.appliedForce);
+
+        Host.Trigger(ball, pad, "Stay");
+        Assert.Equal(2000, body.appliedForce.y);
+        Host.Press(ball, "Action");
+        Host.Trigger(ball, pad, "Stay");
+        Host.Trigger(ball, wall, "Stay");
+        Host.Release(ball, "Action");
+        Host.Press(ball, "KB_Fire");
+        Host.Trigger(ball, pad, "Stay");
+        Assert.Equal(new Vector2(0, 6000), body.appliedForce);
+        Assert.Equal(3, sound.playCount);
+    }
+
+    [Fact]
+    public void FlippersTurnEachFrameWhileHeldAndStopOnRelease()
+    {
+        Host.Reset();
+        GameObject controls = Host.Create("FlipperControls");
+        Host.Add<UnityEngine.InputSystem.PlayerInput>(controls);
+        Rigidbody2D left = Host.Add<Rigidbody2D>(Host.Create("Flipper_L"));
+        Rigidbody2D right = Host.Add<Rigidbody2D>(Host.Create("Flipper_R"));
+        Flipper_L_Conttoller l = Host.Add<Flipper_L_Conttoller>(controls);
+        l.leftFlipper = left.gameObject;
+        l.torqueForce = 100;
+        Flipper_R_Conttoller r = Host.Add<Flipper_R_Conttoller>(controls);
+        r.rightFlipper = right.gameObject;
+        r.torqueForce = 100;
+        Host.Frame();
+        Assert.Equal(0, left.appliedTorque + right.appliedTorque);
+
+        Host.Press(controls, "L_Flipper");
+        r.RFlipperDown();
+        Host.Run(2 * Host.FrameTime);
+        Host.Release(controls, "L_Flipper");
+        r.RFlipperUp();
+        l.LFlipperDown();
+        Host.Frame();
+        l.LFlipperUp();
+        Host.Press(controls, "R_Flipper");
+        Host.Release(controls, "R_Flipper");
+        Host.Run(3 * Host.FrameTime);
+        Assert.Equal(300, left.appliedTorque);
+        Assert.Equal(-200, right.appliedTorque);
+    }
+}
