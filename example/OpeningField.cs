@@ -1,5 +1,6 @@
 // Builds the opening field, OutField_a_Scene, as its scripts expect to find it, with inspector
 // values as a scene would hold them. Shared by the example and the tests.
+using System;
 using StandIn;
 using TMPro;
 using UnityEngine;
@@ -14,9 +15,11 @@ public class OpeningField
     public EnemyHealth enemyHealth;
     public TextMeshProUGUI scoreLabel, levelLabel, bonusLabel;
 
-    public static OpeningField Build()
+    // setup runs on the emptied world before the field's objects are made (a language, a toggle).
+    public static OpeningField Build(Action setup = null)
     {
         Host.Reset();
+        setup?.Invoke();
         OpeningField f = new OpeningField();
         f.scoreLabel = Label("ScoreLabel");
         Host.Add<ScoreManager>(f.scoreLabel.gameObject);

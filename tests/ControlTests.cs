@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Jobs 1 and 2: the launcher and the flippers.
-public class ControlTests
+public class ControlTests : SceneTest
 {
     [Fact]
     public void LauncherPushesTheBallUpFromTheButtonOrThePadWithAnInputHeld()
