@@ -26,7 +26,7 @@ public class BgChangeManager : MonoBehaviour
     {
 
      // Random.Range with int arguments includes the lower bound and excludes the upper one.
-     rondam = Random.Range(1, 13);
+     rondam = Random.Range(1, 14);
 
       // The if-blocks are independent, but only one can match, so exactly one background is turned
       // on.
