@@ -27,6 +27,7 @@ public class iTween
     private static Vector3 PointOnPath(Vector3 start, Vector3[] points, float t)
     {
         if (points.Length == 0) return start;
+        if (t >= 1f) return points[points.Length - 1];
         float scaled = t * points.Length;
         int leg = Math.Min((int)scaled, points.Length - 1);
         Vector3 from = leg == 0 ? start : points[leg - 1];
