@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class ItemHealth : MonoBehaviour
 {
-    private int levelcheck = 1;
     private GameObject parent;
     public float scoreValue;
     private ScoreManager sm;
@@ -26,13 +25,18 @@ public class ItemHealth : MonoBehaviour
         parent = transform.root.gameObject;
     }
 
-    /// <summary>
-    /// The same level-to-multiplier table as the enemy versions. Level 1 and out-of-range levels keep
-    /// the previous value.
-    /// </summary>
     public void LevelCheck2(int lv)
     {
-        levelcheck = lv;
+        scoreBonus = LevelBonus(lv, scoreBonus);
+        sbm.bonusScore(scoreBonus);
+    }
+
+    /// <summary>
+    /// The same level-to-multiplier table as the enemy versions, shared with DropItemHealth. Level 1
+    /// and out-of-range levels keep the previous value.
+    /// </summary>
+    public static float LevelBonus(int levelcheck, float scoreBonus)
+    {
         if (levelcheck == 2) scoreBonus = 1.1f;
         if (levelcheck == 3) scoreBonus = 1.2f;
         if (levelcheck == 4) scoreBonus = 1.3f;
@@ -131,8 +135,7 @@ public class ItemHealth : MonoBehaviour
         if (levelcheck == 97) scoreBonus = 3.8f;
         if (levelcheck == 98) scoreBonus = 3.9f;
         if (levelcheck == 99) scoreBonus = 4.0f;
-
-        sbm.bonusScore(scoreBonus);
+        return scoreBonus;
     }
 
     private void OnCollisionEnter2D(Collision2D collision)
