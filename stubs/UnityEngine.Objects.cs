@@ -55,11 +55,6 @@ namespace UnityEngine
         {
             return base.GetHashCode();
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public class GameObject : Object
@@ -154,12 +149,6 @@ namespace UnityEngine
             get { return owner.transform; }
         }
 
-        public string tag
-        {
-            get { return owner.tag; }
-            set { owner.tag = value; }
-        }
-
         public T GetComponent<T>()
         {
             return owner.GetComponent<T>();
@@ -232,11 +221,6 @@ namespace UnityEngine
         public Transform root
         {
             get { return parentTransform is null ? this : parentTransform.root; }
-        }
-
-        public int childCount
-        {
-            get { return children.Count; }
         }
 
         public Transform GetChild(int index)
