@@ -36,7 +36,6 @@ namespace UnityEngine
         internal static readonly List<string> log = new List<string>();
         internal static readonly List<Exception> errors = new List<Exception>();
         internal static readonly List<string> loadedScenes = new List<string>();
-        internal static bool echoLog;
         internal static string activeScene = "";
         internal static int frame;
         internal static double scaledTime;
@@ -113,8 +112,7 @@ namespace UnityEngine
             {
                 if (mb.started || !mb.enabled || mb.destroyed || !mb.gameObject.activeInHierarchy) continue;
                 mb.started = true;
-                object result = Call(mb, "Start");
-                if (result is IEnumerator routine) StartCoroutine(mb, routine);
+                Call(mb, "Start");
             }
         }
 
@@ -174,18 +172,17 @@ namespace UnityEngine
         }
 
         // An exception in a script is logged and recorded, and the loop goes on, as in the engine.
-        private static object Call(MonoBehaviour mb, string name, object argument = null)
+        private static void Call(MonoBehaviour mb, string name, object argument = null)
         {
             MethodInfo method = FindMethod(mb.GetType(), name);
-            if (method == null) return null;
+            if (method == null) return;
             try
             {
-                return method.Invoke(mb, method.GetParameters().Length == 1 ? new[] { argument } : null);
+                method.Invoke(mb, method.GetParameters().Length == 1 ? new[] { argument } : null);
             }
             catch (TargetInvocationException e)
             {
                 Fail(e.InnerException);
-                return null;
             }
         }
 

@@ -13,12 +13,12 @@ namespace UnityEngine
         public static float timeScale = 1f;
     }
 
+    // Keeps the player log in memory; the host reads it.
     public static class Debug
     {
         public static void Log(object message)
         {
             Engine.log.Add(message?.ToString());
-            if (Engine.echoLog) Console.WriteLine("[Debug.Log] " + message);
         }
     }
 
