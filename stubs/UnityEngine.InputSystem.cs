@@ -7,7 +7,7 @@ namespace UnityEngine.InputSystem
 {
     public class InputAction
     {
-        public string name { get; }
+        private readonly string name;
         internal Vector2 value;
 
         internal InputAction(string name)
