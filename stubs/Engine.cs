@@ -33,7 +33,6 @@ namespace UnityEngine
         private static readonly List<Tween> tweens = new List<Tween>();
         private static readonly List<(Object target, double due)> pendingDestroys = new List<(Object, double)>();
         private static readonly Dictionary<(Type, string), MethodInfo> methodCache = new Dictionary<(Type, string), MethodInfo>();
-        internal static readonly List<string> log = new List<string>();
         internal static readonly List<Exception> errors = new List<Exception>();
         internal static readonly List<string> loadedScenes = new List<string>();
         internal static string activeScene = "";
@@ -51,7 +50,6 @@ namespace UnityEngine
             coroutines.Clear();
             tweens.Clear();
             pendingDestroys.Clear();
-            log.Clear();
             errors.Clear();
             loadedScenes.Clear();
             activeScene = "";

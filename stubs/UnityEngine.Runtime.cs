@@ -13,12 +13,11 @@ namespace UnityEngine
         public static float timeScale = 1f;
     }
 
-    // Keeps the player log in memory; the host reads it.
+    // The player log is not kept: nothing here reads it.
     public static class Debug
     {
         public static void Log(object message)
         {
-            Engine.log.Add(message?.ToString());
         }
     }
 
