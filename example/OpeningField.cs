@@ -1,6 +1,7 @@
 // Builds the opening field, OutField_a_Scene, as its scripts expect to find it, with inspector
 // values as a scene would hold them. Shared by the example and the tests.
 using System;
+using System.IO;
 using StandIn;
 using TMPro;
 using UnityEngine;
@@ -51,7 +52,7 @@ public class OpeningField
         Host.Add<Rigidbody2D>(f.ball);
         Host.Add<Collider2D>(f.ball);
         for (int i = 0; i < 3; i++) Host.Add<AudioSource>(f.ball); // launch, stairs, game over
-        Host.Add<PlayerInput>(f.ball);
+        Input(f.ball);
         PlayerBallPosition position = Host.Add<PlayerBallPosition>(f.ball);
         position.ball = f.ball;
         position.playerGraph = Host.Create("PlayerGraph", parent: f.ball);
@@ -111,6 +112,14 @@ public class OpeningField
         Host.Set(Host.Add<FadeOutManager>(panel), "Background", Host.Add<Image>(panel));
     }
 
+    // A PlayerInput given the game's input actions asset, as the scene's inspector does.
+    public static PlayerInput Input(GameObject go)
+    {
+        PlayerInput input = Host.Add<PlayerInput>(go);
+        input.actions = InputActionAsset.FromJson(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameInput.inputactions")));
+        return input;
+    }
+
     public static GameObject Effect(string name)
     {
         GameObject effect = Host.Create(name);
@@ -136,6 +145,7 @@ public class OpeningField
         Host.Add<Collider2D>(boss);
         BossEnemyHealth health = Host.Add<BossEnemyHealth>(boss);
         health.enemyHP = 10;
+        health.deathEffPrefab = Effect("DeathEff");
         health.hpSlider = Host.Add<Slider>(Host.Create("HPSlider", parent: boss));
     }
 }

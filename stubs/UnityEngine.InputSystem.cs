@@ -1,7 +1,9 @@
-// Stand-in for Unity's Input System package: PlayerInput with the game's named actions, whose
-// values the host sets; a press sends On<ActionName> to the object's scripts (Send Messages).
+// Stand-in for Unity's Input System package: an actions asset read from its JSON, and PlayerInput
+// holding the asset the scene gives it; the host sets the actions' values, and a press sends
+// On<ActionName> to the object's scripts (Send Messages).
 using System;
 using System.Collections.Generic;
+using System.Text.Json;
 
 namespace UnityEngine.InputSystem
 {
@@ -28,9 +30,20 @@ namespace UnityEngine.InputSystem
     {
         private readonly Dictionary<string, InputAction> actions = new Dictionary<string, InputAction>();
 
-        internal InputActionAsset(IEnumerable<string> names)
+        // Every action of every map in the asset's JSON, by name.
+        public static InputActionAsset FromJson(string json)
         {
-            foreach (string name in names) actions[name] = new InputAction(name);
+            InputActionAsset asset = new InputActionAsset();
+            using JsonDocument doc = JsonDocument.Parse(json);
+            foreach (JsonElement map in doc.RootElement.GetProperty("maps").EnumerateArray())
+            {
+                foreach (JsonElement action in map.GetProperty("actions").EnumerateArray())
+                {
+                    string name = action.GetProperty("name").GetString();
+                    asset.actions[name] = new InputAction(name);
+                }
+            }
+            return asset;
         }
 
         // An action the asset lacks throws, as the engine does.
@@ -47,18 +60,13 @@ namespace UnityEngine.InputSystem
 
     public class PlayerInput : Behaviour
     {
-        // The game's action asset.
-        internal static readonly string[] ActionNames =
-        {
-            "L_Flipper", "R_Flipper", "Action", "KB_Fire", "Move", "Stop", "KB_Stop", "Special1", "Special2",
-            "L1", "R1", "KB_Back", "KB_Collection", "KB_Credit", "KB_GameEnd", "KB_GameStart",
-        };
-
-        [NonSerialized] private InputActionAsset asset = new InputActionAsset(ActionNames);
+        // The asset the scene assigns; none until then.
+        [NonSerialized] private InputActionAsset asset;
 
         public InputActionAsset actions
         {
             get { return asset; }
+            set { asset = value; }
         }
     }
 }

@@ -150,7 +150,6 @@ public class BattleTests : SceneTest
         boss.galleryflag10 = true;
         boss.Wgalleryflag3 = true;
         boss.exBoss2_Won = true;
-        boss.deathEffPrefab = OpeningField.Effect("DeathEff");
         field.levelLabel.GetComponent<LevelManager>().ExpScore(2500);
         field.ball.transform.position = new Vector3(0, 20, 0);
 

@@ -4,7 +4,6 @@ using System.Linq;
 using StandIn;
 using TMPro;
 using UnityEngine;
-using UnityEngine.InputSystem;
 using UnityEngine.UI;
 using Xunit;
 
@@ -139,7 +138,7 @@ public class CollectionTests : SceneTest
         Host.Add<AudioFade>(bgm);
         GameObject button = Host.Create("Button");
         AudioSource tap = Host.Add<AudioSource>(button);
-        Host.Add<PlayerInput>(button);
+        OpeningField.Input(button);
         typeof(Host).GetMethod("Add").MakeGenericMethod(script).Invoke(null, new object[] { button });
         Host.Frame();
         Host.Press(button, action);
@@ -157,7 +156,7 @@ public class CollectionTests : SceneTest
     {
         Host.Reset();
         GameObject pager = Host.Create("TubChange");
-        Host.Add<PlayerInput>(pager);
+        OpeningField.Input(pager);
         TubChange tabs = Host.Add<TubChange>(pager);
         string[] names = { "Tub_Story1", "Tub_Story2", "Tub_Story3", "Tub_Story4", "Tub_Illust1", "Tub_Illust2",
             "Tub_Illust3", "Tub_Illust4", "Tub_Illust5", "Tub_Illust6", "Tub_Illust7", "Tub_Illust8" };

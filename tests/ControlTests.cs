@@ -12,7 +12,7 @@ public class ControlTests : SceneTest
         GameObject ball = Host.Create("PlayerBall", "Player");
         Rigidbody2D body = Host.Add<Rigidbody2D>(ball);
         AudioSource sound = Host.Add<AudioSource>(ball);
-        Host.Add<UnityEngine.InputSystem.PlayerInput>(ball);
+        OpeningField.Input(ball);
         PlayerBallController launcher = Host.Add<PlayerBallController>(ball);
         launcher.ball = ball;
         GameObject pad = Host.Create("Pad", "Controller_OnOff");
@@ -40,7 +40,7 @@ public class ControlTests : SceneTest
     {
         Host.Reset();
         GameObject controls = Host.Create("FlipperControls");
-        Host.Add<UnityEngine.InputSystem.PlayerInput>(controls);
+        OpeningField.Input(controls);
         Rigidbody2D left = Host.Add<Rigidbody2D>(Host.Create("Flipper_L"));
         Rigidbody2D right = Host.Add<Rigidbody2D>(Host.Create("Flipper_R"));
         Flipper_L_Conttoller l = Host.Add<Flipper_L_Conttoller>(controls);

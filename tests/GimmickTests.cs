@@ -1,7 +1,6 @@
 using System.Linq;
 using StandIn;
 using UnityEngine;
-using UnityEngine.InputSystem;
 using Xunit;
 
 // Job 25: field gimmicks.
@@ -158,7 +157,7 @@ public class GimmickTests : SceneTest
         GameObject sub = Host.Create("SubBall");
         Host.Add<PlayerBallFollow2>(sub);
         GameObject player = Host.Create("Cursor");
-        Host.Add<PlayerInput>(player);
+        OpeningField.Input(player);
         Tset_Controller cursor = Host.Add<Tset_Controller>(player);
         cursor.cameraObj = camera;
         cursor.moveLimit_xMinus = -3f;

@@ -3,7 +3,6 @@ using System.Linq;
 using StandIn;
 using TMPro;
 using UnityEngine;
-using UnityEngine.InputSystem;
 using UnityEngine.UI;
 using Xunit;
 
@@ -21,7 +20,7 @@ public class MenuTests : SceneTest
         GameObject button = Host.Create(name);
         Host.Add<Button>(button);
         Host.Add<AudioSource>(button);
-        Host.Add<PlayerInput>(button);
+        OpeningField.Input(button);
         button.SetActive(active);
         return button;
     }
