@@ -112,11 +112,14 @@ public class OpeningField
         Host.Set(Host.Add<FadeOutManager>(panel), "Background", Host.Add<Image>(panel));
     }
 
+    // The game's input actions asset, read once.
+    private static readonly string InputActionsJson = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameInput.inputactions"));
+
     // A PlayerInput given the game's input actions asset, as the scene's inspector does.
     public static PlayerInput Input(GameObject go)
     {
         PlayerInput input = Host.Add<PlayerInput>(go);
-        input.actions = InputActionAsset.FromJson(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "GameInput.inputactions")));
+        input.actions = InputActionAsset.FromJson(InputActionsJson);
         return input;
     }
 
