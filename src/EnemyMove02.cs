@@ -51,10 +51,13 @@ public class EnemyMove02 : MonoBehaviour
             }
             else //待機（ガード）
             {
+                // Set once, on the first frame of the wait, so the non-looping guard animation
+                // plays through.
+                if (waitTime == startWaitTime)
+                {
+                    charaState.SetAnimation(0, "action01a", false); //ガード
+                }
                 waitTime -= Time.deltaTime;
-                // Called every frame while waiting, so the non-looping guard animation is set
-                // again each frame and stays on its first part.
-                charaState.SetAnimation(0, "action01a", false); //ガード
                 gOnOff.GuardOn(); //ガード表示
           
             }

@@ -37,8 +37,11 @@ public class FireAndPatrolTests : SceneTest
         Assert.Equal(2f, walker.transform.position.x, 1);
         Assert.Equal(2f, knight.transform.position.y, 1);
         Host.Run(1.5f);
-        Assert.Equal("action01a", skeleton.state.tracks[0].animationName);
+        Spine.TrackEntry guarding = skeleton.state.tracks[0];
+        Assert.Equal("action01a", guarding.animationName);
         Assert.True(Host.IsActive(guard));
+        Host.Frame();
+        Assert.Same(guarding, skeleton.state.tracks[0]);
         bool guardDropped = false;
         for (int frame = 0; frame < 36; frame++)
         {
