@@ -3,8 +3,8 @@ using UnityEngine.InputSystem;
 using UnityEngine.UI;
 
 /// <summary>
-/// Applies torque to the left flipper every frame while the L_Flipper action or the gamepad flag is
-/// held.
+/// Applies torque to the left flipper every physics step while the L_Flipper action or the gamepad
+/// flag is held.
 /// </summary>
 public class Flipper_L_Conttoller : MonoBehaviour
 {
@@ -41,7 +41,7 @@ public class Flipper_L_Conttoller : MonoBehaviour
         push = false;
     }
 
-    private void Update()
+    private void FixedUpdate()
     {
         // キーボード入力の取得
         float l = lFlipper.ReadValue<float>();
@@ -49,8 +49,7 @@ public class Flipper_L_Conttoller : MonoBehaviour
         // 左フリッパーの入力判定です
         if (push || l > 0)
         {
-            // Torque is added each frame, not in FixedUpdate, so total force depends on frame
-            // rate.
+            // Torque is added per physics step, so its effect does not depend on frame rate.
             flipperUp();
         }
     }

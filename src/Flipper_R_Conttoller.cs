@@ -41,7 +41,7 @@ public class Flipper_R_Conttoller : MonoBehaviour
         push = false;
     }
 
-    private void Update()
+    private void FixedUpdate()
     {
         // キーボード入力の取得
         float r = rFlipper.ReadValue<float>();
@@ -49,7 +49,7 @@ public class Flipper_R_Conttoller : MonoBehaviour
         // 右フリッパーの入力判定です
         if (push || r > 0)
         {
-            // Torque is applied per rendered frame, so its effect varies with frame rate.
+            // Torque is added per physics step, so its effect does not depend on frame rate.
             flipperUp();
         }
     }

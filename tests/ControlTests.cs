@@ -36,7 +36,7 @@ public class ControlTests : SceneTest
     }
 
     [Fact]
-    public void FlippersTurnEachFrameWhileHeldAndStopOnRelease()
+    public void FlippersTurnEachPhysicsStepWhileHeldAtAnyFrameRateAndStopOnRelease()
     {
         Host.Reset();
         GameObject controls = Host.Create("FlipperControls");
@@ -54,16 +54,20 @@ public class ControlTests : SceneTest
 
         Host.Press(controls, "L_Flipper");
         r.RFlipperDown();
-        Host.Run(2 * Host.FrameTime);
+        Host.Run(0.2f);
         Host.Release(controls, "L_Flipper");
         r.RFlipperUp();
+        Host.Run(0.2f);
+        Assert.Equal(1000, left.appliedTorque);
+        Assert.Equal(-1000, right.appliedTorque);
+
         l.LFlipperDown();
-        Host.Frame();
-        l.LFlipperUp();
         Host.Press(controls, "R_Flipper");
+        Host.Run(0.2f, Host.FrameTime / 4);
+        l.LFlipperUp();
         Host.Release(controls, "R_Flipper");
-        Host.Run(3 * Host.FrameTime);
-        Assert.Equal(300, left.appliedTorque);
-        Assert.Equal(-200, right.appliedTorque);
+        Host.Run(0.2f);
+        Assert.Equal(2000, left.appliedTorque);
+        Assert.Equal(-2000, right.appliedTorque);
     }
 }
