@@ -32,9 +32,9 @@ public class LevelManager : MonoBehaviour {
 	LevelUp1 plv1;
 	LevelUp2 plv2;
 	/// <summary>
-	/// One-shot flags, one per level from 2 to 99: each flag is cleared the first time its
-	/// threshold is crossed so that level's banner plays only once. LevelReset does not set them
-	/// back to true.
+	/// One flag per level from 2 to 99, cleared when its threshold is crossed. ExpScore tests the
+	/// level itself, so a threshold plays its banner only while the level is below it, again after
+	/// LevelReset, and never lowers a level kept from an earlier scene.
 	/// </summary>
 	private bool lv02 = true;
 	private bool lv03 = true;
@@ -203,59 +203,59 @@ public class LevelManager : MonoBehaviour {
         ScoreExp += amount;
 
         // Levelが99まであります
-		if (ScoreExp >= 2500f && lv02 == true) {
+		if (ScoreExp >= 2500f && level < 2) {
 			// The checks run in ascending order with no else, so a large gain fires every banner
 			// it passes and level ends on the highest threshold reached. Example: going from 0 to
-			// 12000 in one call sets level to 2, then 3, then 4, and starts three banner
-			// coroutines on the same image.
+			// 12000 in one call sets level to 2, then 3, then 4, and starts the banner three
+			// times, each start replacing the last.
 			level = 2;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv02 = false;
 		}
-		if (ScoreExp >= 5500f && lv03 == true) {
+		if (ScoreExp >= 5500f && level < 3) {
 			level = 3;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv03 = false;
 		}
-		if (ScoreExp >= 11000f && lv04 == true) {
+		if (ScoreExp >= 11000f && level < 4) {
 			level = 4;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv04 = false;
 		}
-		if (ScoreExp >= 23000f && lv05 == true) {
+		if (ScoreExp >= 23000f && level < 5) {
 			level = 5;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv05 = false;
 		}
-		if (ScoreExp >= 47000f && lv06 == true) {
+		if (ScoreExp >= 47000f && level < 6) {
 			level = 6;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv06 = false;
 		}
-		if (ScoreExp >= 95000f && lv07 == true) {
+		if (ScoreExp >= 95000f && level < 7) {
 			level = 7;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv07 = false;
 		}
-		if (ScoreExp >= 145000f && lv08 == true) {
+		if (ScoreExp >= 145000f && level < 8) {
 			level = 8;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv08 = false;
 		}
-		if (ScoreExp >= 200000f && lv09 == true) {
+		if (ScoreExp >= 200000f && level < 9) {
 			level = 9;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv09 = false;
 		}
-		if (ScoreExp >= 260000f && lv10 == true) {
+		if (ScoreExp >= 260000f && level < 10) {
 			level = 10;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
@@ -263,43 +263,43 @@ public class LevelManager : MonoBehaviour {
 		}
 		// From level 11 on the second banner plays only on multiples of five and on 97 to 99; the
 		// first banner plays on every level.
-		if (ScoreExp >= 325000f && lv11 == true) {
+		if (ScoreExp >= 325000f && level < 11) {
 			level = 11;
 			plv1.LevelupEffect1 ();
 			lv11 = false;
 		}
-		if (ScoreExp >= 395000f && lv12 == true) {
+		if (ScoreExp >= 395000f && level < 12) {
 			level = 12;
 			plv1.LevelupEffect1 ();
 			lv12 = false;
 		}
-		if (ScoreExp >= 470000f && lv13 == true) {
+		if (ScoreExp >= 470000f && level < 13) {
 			level = 13;
 			plv1.LevelupEffect1 ();
 			lv13 = false;
 		}
-		if (ScoreExp >= 550000f && lv14 == true) {
+		if (ScoreExp >= 550000f && level < 14) {
 			level = 14;
 			plv1.LevelupEffect1 ();
 			lv14 = false;
 		}
-		if (ScoreExp >= 635000f && lv15 == true) {
+		if (ScoreExp >= 635000f && level < 15) {
 			level = 15;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv15 = false;
 		}
-		if (ScoreExp >= 725000f && lv16 == true) {
+		if (ScoreExp >= 725000f && level < 16) {
 			level = 16;
 			plv1.LevelupEffect1 ();
 			lv16 = false;
 		}
-		if (ScoreExp >= 820000f && lv17 == true) {
+		if (ScoreExp >= 820000f && level < 17) {
 			level = 17;
 			plv1.LevelupEffect1 ();
 			lv17 = false;
 		}
-		if (ScoreExp >= 920000f && lv18 == true) {
+		if (ScoreExp >= 920000f && level < 18) {
 			level = 18;
 			plv1.LevelupEffect1 ();
 			lv18 = false;
@@ -307,419 +307,419 @@ public class LevelManager : MonoBehaviour {
 		// From here on each level needs 100000 more experience than the last, so level n (19 to
 		// 99) is reached at 1020000 + (n - 19) * 100000; for example level 50 is reached at
 		// 4120000.
-		if (ScoreExp >= 1020000f && lv19 == true) {
+		if (ScoreExp >= 1020000f && level < 19) {
 			level = 19;
 			plv1.LevelupEffect1 ();
 			lv19 = false;
 		}
-		if (ScoreExp >= 1120000f && lv20 == true) {
+		if (ScoreExp >= 1120000f && level < 20) {
 			level = 20;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv20 = false;
 		}
-		if (ScoreExp >= 1220000f && lv21 == true) {
+		if (ScoreExp >= 1220000f && level < 21) {
 			level = 21;
 			plv1.LevelupEffect1 ();
 			lv21 = false;
 		}
-		if (ScoreExp >= 1320000f && lv22 == true) {
+		if (ScoreExp >= 1320000f && level < 22) {
 			level = 22;
 			plv1.LevelupEffect1 ();
 			lv22 = false;
 		}
-		if (ScoreExp >= 1420000f && lv23 == true) {
+		if (ScoreExp >= 1420000f && level < 23) {
 			level = 23;
 			plv1.LevelupEffect1 ();
 			lv23 = false;
 		}
-		if (ScoreExp >= 1520000f && lv24 == true) {
+		if (ScoreExp >= 1520000f && level < 24) {
 			level = 24;
 			plv1.LevelupEffect1 ();
 			lv24 = false;
 		}
-		if (ScoreExp >= 1620000f && lv25 == true) {
+		if (ScoreExp >= 1620000f && level < 25) {
 			level = 25;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv25 = false;
 		}
-		if (ScoreExp >= 1720000f && lv26 == true) {
+		if (ScoreExp >= 1720000f && level < 26) {
 			level = 26;
 			plv1.LevelupEffect1 ();
 			lv26 = false;
 		}
-		if (ScoreExp >= 1820000f && lv27 == true) {
+		if (ScoreExp >= 1820000f && level < 27) {
 			level = 27;
 			plv1.LevelupEffect1 ();
 			lv27 = false;
 		}
-		if (ScoreExp >= 1920000f && lv28 == true) {
+		if (ScoreExp >= 1920000f && level < 28) {
 			level = 28;
 			plv1.LevelupEffect1 ();
 			lv28 = false;
 		}
-		if (ScoreExp >= 2020000f && lv29 == true) {
+		if (ScoreExp >= 2020000f && level < 29) {
 			level = 29;
 			plv1.LevelupEffect1 ();
 			lv29 = false;
 		}
-		if (ScoreExp >= 2120000f && lv30 == true) {
+		if (ScoreExp >= 2120000f && level < 30) {
 			level = 30;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv30 = false;
 		}
-		if (ScoreExp >= 2220000f && lv31 == true) {
+		if (ScoreExp >= 2220000f && level < 31) {
 			level = 31;
 			plv1.LevelupEffect1 ();
 			lv31 = false;
 		}
-		if (ScoreExp >= 2320000f && lv32 == true) {
+		if (ScoreExp >= 2320000f && level < 32) {
 			level = 32;
 			plv1.LevelupEffect1 ();
 			lv32 = false;
 		}
-		if (ScoreExp >= 2420000f && lv33 == true) {
+		if (ScoreExp >= 2420000f && level < 33) {
 			level = 33;
 			plv1.LevelupEffect1 ();
 			lv33 = false;
 		}
-		if (ScoreExp >= 2520000f && lv34 == true) {
+		if (ScoreExp >= 2520000f && level < 34) {
 			level = 34;
 			plv1.LevelupEffect1 ();
 			lv34 = false;
 		}
-		if (ScoreExp >= 2620000f && lv35 == true) {
+		if (ScoreExp >= 2620000f && level < 35) {
 			level = 35;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv35 = false;
 		}
-		if (ScoreExp >= 2720000f && lv36 == true) {
+		if (ScoreExp >= 2720000f && level < 36) {
 			level = 36;
 			plv1.LevelupEffect1 ();
 			lv36 = false;
 		}
-		if (ScoreExp >= 2820000f && lv37 == true) {
+		if (ScoreExp >= 2820000f && level < 37) {
 			level = 37;
 			plv1.LevelupEffect1 ();
 			lv37 = false;
 		}
-		if (ScoreExp >= 2920000f && lv38 == true) {
+		if (ScoreExp >= 2920000f && level < 38) {
 			level = 38;
 			plv1.LevelupEffect1 ();
 			lv38 = false;
 		}
-		if (ScoreExp >= 3020000f && lv39 == true) {
+		if (ScoreExp >= 3020000f && level < 39) {
 			level = 39;
 			plv1.LevelupEffect1 ();
 			lv39 = false;
 		}
-		if (ScoreExp >= 3120000f && lv40 == true) {
+		if (ScoreExp >= 3120000f && level < 40) {
 			level = 40;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv40 = false;
 		}
-		if (ScoreExp >= 3220000f && lv41 == true) {
+		if (ScoreExp >= 3220000f && level < 41) {
 			level = 41;
 			plv1.LevelupEffect1 ();
 			lv41 = false;
 		}
-		if (ScoreExp >= 3320000f && lv42 == true) {
+		if (ScoreExp >= 3320000f && level < 42) {
 			level = 42;
 			plv1.LevelupEffect1 ();
 			lv42 = false;
 		}
-		if (ScoreExp >= 3420000f && lv43 == true) {
+		if (ScoreExp >= 3420000f && level < 43) {
 			level = 43;
 			plv1.LevelupEffect1 ();
 			lv43 = false;
 		}
-		if (ScoreExp >= 3520000f && lv44 == true) {
+		if (ScoreExp >= 3520000f && level < 44) {
 			level = 44;
 			plv1.LevelupEffect1 ();
 			lv44 = false;
 		}
-		if (ScoreExp >= 3620000f && lv45 == true) {
+		if (ScoreExp >= 3620000f && level < 45) {
 			level = 45;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv45 = false;
 		}
-		if (ScoreExp >= 3720000f && lv46 == true) {
+		if (ScoreExp >= 3720000f && level < 46) {
 			level = 46;
 			plv1.LevelupEffect1 ();
 			lv46 = false;
 		}
-		if (ScoreExp >= 3820000f && lv47 == true) {
+		if (ScoreExp >= 3820000f && level < 47) {
 			level = 47;
 			plv1.LevelupEffect1 ();
 			lv47 = false;
 		}
-		if (ScoreExp >= 3920000f && lv48 == true) {
+		if (ScoreExp >= 3920000f && level < 48) {
 			level = 48;
 			plv1.LevelupEffect1 ();
 			lv48 = false;
 		}
-		if (ScoreExp >= 4020000f && lv49 == true) {
+		if (ScoreExp >= 4020000f && level < 49) {
 			level = 49;
 			plv1.LevelupEffect1 ();
 			lv49 = false;
 		}
-		if (ScoreExp >= 4120000f && lv50 == true) {
+		if (ScoreExp >= 4120000f && level < 50) {
 			level = 50;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv50 = false;
 		}
-		if (ScoreExp >= 4220000f && lv51 == true) {
+		if (ScoreExp >= 4220000f && level < 51) {
 			level = 51;
 			plv1.LevelupEffect1 ();
 			lv51 = false;
 		}
-		if (ScoreExp >= 4320000f && lv52 == true) {
+		if (ScoreExp >= 4320000f && level < 52) {
 			level = 52;
 			plv1.LevelupEffect1 ();
 			lv52 = false;
 		}
-		if (ScoreExp >= 4420000f && lv53 == true) {
+		if (ScoreExp >= 4420000f && level < 53) {
 			level = 53;
 			plv1.LevelupEffect1 ();
 			lv53 = false;
 		}
-		if (ScoreExp >= 4520000f && lv54 == true) {
+		if (ScoreExp >= 4520000f && level < 54) {
 			level = 54;
 			plv1.LevelupEffect1 ();
 			lv54 = false;
 		}
-		if (ScoreExp >= 4620000f && lv55 == true) {
+		if (ScoreExp >= 4620000f && level < 55) {
 			level = 55;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv55 = false;
 		}
-		if (ScoreExp >= 4720000f && lv56 == true) {
+		if (ScoreExp >= 4720000f && level < 56) {
 			level = 56;
 			plv1.LevelupEffect1 ();
 			lv56 = false;
 		}
-		if (ScoreExp >= 4820000f && lv57 == true) {
+		if (ScoreExp >= 4820000f && level < 57) {
 			level = 57;
 			plv1.LevelupEffect1 ();
 			lv57 = false;
 		}
-		if (ScoreExp >= 4920000f && lv58 == true) {
+		if (ScoreExp >= 4920000f && level < 58) {
 			level = 58;
 			plv1.LevelupEffect1 ();
 			lv58 = false;
 		}
-		if (ScoreExp >= 5020000f && lv59 == true) {
+		if (ScoreExp >= 5020000f && level < 59) {
 			level = 59;
 			plv1.LevelupEffect1 ();
 			lv59 = false;
 		}
-		if (ScoreExp >= 5120000f && lv60 == true) {
+		if (ScoreExp >= 5120000f && level < 60) {
 			level = 60;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv60 = false;
 		}
-		if (ScoreExp >= 5220000f && lv61 == true) {
+		if (ScoreExp >= 5220000f && level < 61) {
 			level = 61;
 			plv1.LevelupEffect1 ();
 			lv61 = false;
 		}
-		if (ScoreExp >= 5320000f && lv62 == true) {
+		if (ScoreExp >= 5320000f && level < 62) {
 			level = 62;
 			plv1.LevelupEffect1 ();
 			lv62 = false;
 		}
-		if (ScoreExp >= 5420000f && lv63 == true) {
+		if (ScoreExp >= 5420000f && level < 63) {
 			level = 63;
 			plv1.LevelupEffect1 ();
 			lv63 = false;
 		}
-		if (ScoreExp >= 5520000f && lv64 == true) {
+		if (ScoreExp >= 5520000f && level < 64) {
 			level = 64;
 			plv1.LevelupEffect1 ();
 			lv64 = false;
 		}
-		if (ScoreExp >= 5620000f && lv65 == true) {
+		if (ScoreExp >= 5620000f && level < 65) {
 			level = 65;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv65 = false;
 		}
-		if (ScoreExp >= 5720000f && lv66 == true) {
+		if (ScoreExp >= 5720000f && level < 66) {
 			level = 66;
 			plv1.LevelupEffect1 ();
 			lv66 = false;
 		}
-		if (ScoreExp >= 5820000f && lv67 == true) {
+		if (ScoreExp >= 5820000f && level < 67) {
 			level = 67;
 			plv1.LevelupEffect1 ();
 			lv67 = false;
 		}
-		if (ScoreExp >= 5920000f && lv68 == true) {
+		if (ScoreExp >= 5920000f && level < 68) {
 			level = 68;
 			plv1.LevelupEffect1 ();
 			lv68 = false;
 		}
-		if (ScoreExp >= 6020000f && lv69 == true) {
+		if (ScoreExp >= 6020000f && level < 69) {
 			level = 69;
 			plv1.LevelupEffect1 ();
 			lv69 = false;
 		}
-		if (ScoreExp >= 6120000f && lv70 == true) {
+		if (ScoreExp >= 6120000f && level < 70) {
 			level = 70;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv70 = false;
 		}
-		if (ScoreExp >= 6220000f && lv71 == true) {
+		if (ScoreExp >= 6220000f && level < 71) {
 			level = 71;
 			plv1.LevelupEffect1 ();
 			lv71 = false;
 		}
-		if (ScoreExp >= 6320000f && lv72 == true) {
+		if (ScoreExp >= 6320000f && level < 72) {
 			level = 72;
 			plv1.LevelupEffect1 ();
 			lv72 = false;
 		}
-		if (ScoreExp >= 6420000f && lv73 == true) {
+		if (ScoreExp >= 6420000f && level < 73) {
 			level = 73;
 			plv1.LevelupEffect1 ();
 			lv73 = false;
 		}
-		if (ScoreExp >= 6520000f && lv74 == true) {
+		if (ScoreExp >= 6520000f && level < 74) {
 			level = 74;
 			plv1.LevelupEffect1 ();
 			lv74 = false;
 		}
-		if (ScoreExp >= 6620000f && lv75 == true) {
+		if (ScoreExp >= 6620000f && level < 75) {
 			level = 75;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv75 = false;
 		}
-		if (ScoreExp >= 6720000f && lv76 == true) {
+		if (ScoreExp >= 6720000f && level < 76) {
 			level = 76;
 			plv1.LevelupEffect1 ();
 			lv76 = false;
 		}
-		if (ScoreExp >= 6820000f && lv77 == true) {
+		if (ScoreExp >= 6820000f && level < 77) {
 			level = 77;
 			plv1.LevelupEffect1 ();
 			lv77 = false;
 		}
-		if (ScoreExp >= 6920000f && lv78 == true) {
+		if (ScoreExp >= 6920000f && level < 78) {
 			level = 78;
 			plv1.LevelupEffect1 ();
 			lv78 = false;
 		}
-		if (ScoreExp >= 7020000f && lv79 == true) {
+		if (ScoreExp >= 7020000f && level < 79) {
 			level = 79;
 			plv1.LevelupEffect1 ();
 			lv79 = false;
 		}
-		if (ScoreExp >= 7120000f && lv80 == true) {
+		if (ScoreExp >= 7120000f && level < 80) {
 			level = 80;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv80 = false;
 		}
-		if (ScoreExp >= 7220000f && lv81 == true) {
+		if (ScoreExp >= 7220000f && level < 81) {
 			level = 81;
 			plv1.LevelupEffect1 ();
 			lv81 = false;
 		}
-		if (ScoreExp >= 7320000f && lv82 == true) {
+		if (ScoreExp >= 7320000f && level < 82) {
 			level = 82;
 			plv1.LevelupEffect1 ();
 			lv82 = false;
 		}
-		if (ScoreExp >= 7420000f && lv83 == true) {
+		if (ScoreExp >= 7420000f && level < 83) {
 			level = 83;
 			plv1.LevelupEffect1 ();
 			lv83 = false;
 		}
-		if (ScoreExp >= 7520000f && lv84 == true) {
+		if (ScoreExp >= 7520000f && level < 84) {
 			level = 84;
 			plv1.LevelupEffect1 ();
 			lv84 = false;
 		}
-		if (ScoreExp >= 7620000f && lv85 == true) {
+		if (ScoreExp >= 7620000f && level < 85) {
 			level = 85;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv85 = false;
 		}
-		if (ScoreExp >= 7720000f && lv86 == true) {
+		if (ScoreExp >= 7720000f && level < 86) {
 			level = 86;
 			plv1.LevelupEffect1 ();
 			lv86 = false;
 		}
-		if (ScoreExp >= 7820000f && lv87 == true) {
+		if (ScoreExp >= 7820000f && level < 87) {
 			level = 87;
 			plv1.LevelupEffect1 ();
 			lv87 = false;
 		}
-		if (ScoreExp >= 7920000f && lv88 == true) {
+		if (ScoreExp >= 7920000f && level < 88) {
 			level = 88;
 			plv1.LevelupEffect1 ();
 			lv88 = false;
 		}
-		if (ScoreExp >= 8020000f && lv89 == true) {
+		if (ScoreExp >= 8020000f && level < 89) {
 			level = 89;
 			plv1.LevelupEffect1 ();
 			lv89 = false;
 		}
-		if (ScoreExp >= 8120000f && lv90 == true) {
+		if (ScoreExp >= 8120000f && level < 90) {
 			level = 90;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv90 = false;
 		}
-		if (ScoreExp >= 8220000f && lv91 == true) {
+		if (ScoreExp >= 8220000f && level < 91) {
 			level = 91;
 			plv1.LevelupEffect1 ();
 			lv91 = false;
 		}
-		if (ScoreExp >= 8320000f && lv92 == true) {
+		if (ScoreExp >= 8320000f && level < 92) {
 			level = 92;
 			plv1.LevelupEffect1 ();
 			lv92 = false;
 		}
-		if (ScoreExp >= 8420000f && lv93 == true) {
+		if (ScoreExp >= 8420000f && level < 93) {
 			level = 93;
 			plv1.LevelupEffect1 ();
 			lv93 = false;
 		}
-		if (ScoreExp >= 8520000f && lv94 == true) {
+		if (ScoreExp >= 8520000f && level < 94) {
 			level = 94;
 			plv1.LevelupEffect1 ();
 			lv94 = false;
 		}
-		if (ScoreExp >= 8620000f && lv95 == true) {
+		if (ScoreExp >= 8620000f && level < 95) {
 			level = 95;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv95 = false;
 		}
-		if (ScoreExp >= 8720000f && lv96 == true) {
+		if (ScoreExp >= 8720000f && level < 96) {
 			level = 96;
 			plv1.LevelupEffect1 ();
 			lv96 = false;
 		}
-		if (ScoreExp >= 8820000f && lv97 == true) {
+		if (ScoreExp >= 8820000f && level < 97) {
 			level = 97;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
 			lv97 = false;
 		}
-		if (ScoreExp >= 8920000f && lv98 == true) {
+		if (ScoreExp >= 8920000f && level < 98) {
 			level = 98;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
@@ -727,7 +727,7 @@ public class LevelManager : MonoBehaviour {
 		}
 		// Level 99 is the cap: no threshold exists past 9020000, so further experience changes
 		// nothing.
-		if (ScoreExp >= 9020000f && lv99 == true) {
+		if (ScoreExp >= 9020000f && level < 99) {
 			level = 99;
 			plv1.LevelupEffect1 ();
 			plv2.LevelupEffect2 ();
@@ -756,8 +756,7 @@ public class LevelManager : MonoBehaviour {
 	//復活　レベル初期化
     public void LevelReset()
 	{
-		// Resets level and experience but not the lv flags, so after a reset the earlier
-		// thresholds raise the level again without playing their banners.
+		// Resets level and experience, so the thresholds raise the level again, banners and all.
 		level = 1;
 		ScoreExp = 0f;
 	}

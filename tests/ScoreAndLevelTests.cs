@@ -35,6 +35,24 @@ public class ScoreAndLevelTests : SceneTest
         Assert.False(banner.GetComponent<Image>().enabled);
     }
 
+    [Fact]
+    public void TheLevelRisesAgainAfterAResetAndAReloadedSceneKeepsIt()
+    {
+        OpeningField field = OpeningField.Build();
+        LevelManager first = field.levelLabel.GetComponent<LevelManager>();
+        first.ExpScore(5500);
+        first.LevelReset();
+        first.ExpScore(2500);
+        Assert.Equal("Lv.2", field.levelLabel.text);
+
+        first.ExpScore(20500);
+        UnityEngine.Object.Destroy(first);
+        LevelManager reloaded = Host.Add<LevelManager>(field.levelLabel.gameObject);
+        Host.Frame();
+        reloaded.ExpScore(2500);
+        Assert.Equal("Lv.5", field.levelLabel.text);
+    }
+
     // The table every LevelCheck shares: 1.1 to 1.8 for levels 2 to 9, 2.0 from 10 with 0.1 more each
     // five levels up to 3.6 at 90 to 94, then 3.7, 3.7, 3.8, 3.9 and 4.0 at 99.
     private static float Expected(int level)
