@@ -10,6 +10,7 @@ using UnityEngine.UI;
 public class LevelUp1: MonoBehaviour {
 	private Image lvPanel;
 	private Color spriteColor;
+	private float startAlpha;
 	/// <summary>
 	/// Fade speed in alpha per second; from full alpha 1 the fade takes about 0.5 s.
 	/// </summary>
@@ -22,10 +23,15 @@ public class LevelUp1: MonoBehaviour {
 		lvPanel = GetComponent<Image> ();
 		lvUpSE = GetComponent <AudioSource>();
 		spriteColor = lvPanel.color;
+		startAlpha = spriteColor.a;
 
 	}
 
 	public void LevelupEffect1() {    
+		// A banner still holding or fading is cut short, and this one starts again at full alpha.
+		StopAllCoroutines ();
+		spriteColor.a = startAlpha;
+		lvPanel.color = spriteColor;
 		StartCoroutine (LevelupStart (0f));
 	}
 
@@ -46,10 +52,9 @@ public class LevelUp1: MonoBehaviour {
 
 		lvPanel.enabled = false;
 
-		while (spriteColor.a <0){
-			// Alpha ends slightly below zero; adding 1 brings it back into 0 to 1, close to full
-			// opacity, for the next level-up.
-			spriteColor.a++;		
+		while (spriteColor.a < startAlpha){
+			// Alpha ends at or below zero; it goes back to its value at Start for the next level-up.
+			spriteColor.a = startAlpha;
 			lvPanel.color = new Color (spriteColor.r,spriteColor.g,spriteColor.b,spriteColor.a);
 			yield return null;
 		}

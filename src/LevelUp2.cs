@@ -9,15 +9,21 @@ using UnityEngine.UI;
 public class LevelUp2: MonoBehaviour {
 	private Image lvPanel;
 	private Color spriteColor;
+	private float startAlpha;
 	private float alphaControlTime = 2f;
 
 	// Use this for initialization
 	void Start () {
 		lvPanel = GetComponent<Image> ();
 		spriteColor = lvPanel.color;
+		startAlpha = spriteColor.a;
 	}
 
 	public void LevelupEffect2() {    
+		// A banner still holding or fading is cut short, and this one starts again at full alpha.
+		StopAllCoroutines ();
+		spriteColor.a = startAlpha;
+		lvPanel.color = spriteColor;
 		StartCoroutine (LevelupStart (0f));
 	}
 
@@ -37,9 +43,9 @@ public class LevelUp2: MonoBehaviour {
 
 		lvPanel.enabled = false;
 
-		// Alpha ends just below zero after the fade; adding 1 restores it for the next showing.
-		while (spriteColor.a <0){
-			spriteColor.a++;		
+		// Alpha ends at or below zero after the fade; its value at Start is restored for the next showing.
+		while (spriteColor.a < startAlpha){
+			spriteColor.a = startAlpha;
 			lvPanel.color = new Color (spriteColor.r,spriteColor.g,spriteColor.b,spriteColor.a);
 			yield return null;
 		}

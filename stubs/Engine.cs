@@ -308,6 +308,14 @@ namespace UnityEngine
             }
         }
 
+        internal static void StopCoroutinesOf(MonoBehaviour owner)
+        {
+            foreach (Coroutine co in coroutines)
+            {
+                if (ReferenceEquals(co.owner, owner)) co.done = true;
+            }
+        }
+
         // ---- tweens (CrossFadeAlpha, iTween) ----
 
         // A new tween of the same kind on the same owner replaces the running one.

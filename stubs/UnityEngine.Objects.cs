@@ -172,6 +172,11 @@ namespace UnityEngine
             return Engine.StartCoroutine(this, routine);
         }
 
+        public void StopAllCoroutines()
+        {
+            Engine.StopCoroutinesOf(this);
+        }
+
         public void Invoke(string methodName, float time)
         {
             Engine.Invoke(this, methodName, time);
