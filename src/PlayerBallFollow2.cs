@@ -30,6 +30,6 @@ public class PlayerBallFollow2 : MonoBehaviour
         m_velocity *= m_attenuation;
 
         //現在速度からフレーム補正した移動量を算出して位置を変更。
-        this.transform.position += m_velocity = m_velocity * Time.deltaTime;
+        this.transform.position += m_velocity * Time.deltaTime;
     }
 }
