@@ -32,9 +32,9 @@ public class LevelManager : MonoBehaviour {
 	LevelUp1 plv1;
 	LevelUp2 plv2;
 	/// <summary>
-	/// One flag per level from 2 to 99, cleared when its threshold is crossed. ExpScore tests the
-	/// level itself, so a threshold plays its banner only while the level is below it, again after
-	/// LevelReset, and never lowers a level kept from an earlier scene.
+	/// One flag per level from 2 to 99, cleared when its threshold is crossed but no longer read:
+	/// ExpScore tests the level itself, so a threshold plays its banner only while the level is
+	/// below it, again after LevelReset, and never lowers a level kept from an earlier scene.
 	/// </summary>
 	private bool lv02 = true;
 	private bool lv03 = true;
